@@ -1,0 +1,7 @@
+public static class AbilityUtility
+{
+    public enum PassiveEnum
+    {
+        spatulamancer,
+    }
+}

@@ -1,0 +1,7 @@
+public class ChannelledCastPresenter : AbilityPresenter
+{
+    public ChannelledCastPresenter(AnimationType windup)
+    {
+        animation = windup;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EntityDisplay3D : MonoBehaviour
+{
+    public Animator animator;
+}

@@ -1,0 +1,4 @@
+public class PassiveInstance
+{
+    public AbilityUtility.PassiveEnum id;
+}
