@@ -30,7 +30,7 @@ public class PrismRayPresenter : ChannelledCastPresenter
     {
         // The check uses the instance returned by Previewed rather than ai. The beam preview stays
         // hidden until the beam appears.
-        if (Materializes(Previewed(ai, bs)))
+        if (!Materializes(Previewed(ai, bs)))
         {
             return;
         }

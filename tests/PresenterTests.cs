@@ -75,11 +75,11 @@ public class PresenterTests
     {
         AbilityInstance windup = new AbilityInstance { unitId = 1 };
         Preview(new PrismRayPresenter(), windup);
-        Assert.True(Scene.Playing(ghost).IsName("ANIMATION5"));
+        Assert.False(ghost.gameObject.activeSelf);
         AbilityInstance premove = new AbilityInstance { recastingThisCast = true, targets = { new HexCoordinates(2, 3) } };
         bs.teams.Add(new List<BattleUnitSerializable> { new BattleUnitSerializable { unitId = 1, premove = premove } });
         Preview(new PrismRayPresenter(), windup);
-        Assert.False(ghost.gameObject.activeSelf);
+        Assert.True(ghost.gameObject.activeSelf && Scene.Playing(ghost).IsName("ANIMATION5"));
         Assert.Equal(premove.targets, new PrismRayPresenter().AimTiles(windup, bs));
     }
 }
