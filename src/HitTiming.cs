@@ -72,9 +72,9 @@ public static class HitTiming
         float ms = DEFAULT_MS;
         if (controller != null && CONTACT_MS.TryGetValue(controller, out Dictionary<AnimationType, float> clips))
         {
-            if (clips.TryGetValue(animation, out float shown))
+            if (clips.TryGetValue(animation, out float listedMs))
             {
-                ms = shown;
+                ms = listedMs;
             }
         }
 
