@@ -3,8 +3,6 @@ using UnityEngine;
 
 public class SlamPresenter : AbilityPresenter
 {
-    private const AnimationType animation = AnimationType.SPECIAL;
-
     public override void UnitAnimateOverride(AbilityInstance ai, BattleUnitManager bum)
     {
         bum.currentAnimation = AnimationType.SPECIAL;
