@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Does Unity's part: builds in code what the battle scene holds, then runs each job once.
+// Does Unity's part: builds in code what the battle scene holds, then runs each script once.
 BattleManager bm = new GameObject("BattleManager").AddComponent<BattleManager>();
 BattleUnitManager mike = Scene.Unit("mikeAnimationController");
 BattleUnitManager link = Scene.Unit("linkAnimationController");
